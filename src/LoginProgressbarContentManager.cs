@@ -4,12 +4,12 @@ public class LoginProgressbarContentManager : MonoBehaviour {
 
 	public RectTransform progressTransform;
 	private LoginManager loginManager;
-	private long loadCount = 13;
+	private long loadCount = 11;
 	private float step;
 
 	void Start () {
-		// Each arrived data flag adds this share of the 450-unit bar width; with loadCount 13 that
-		// is about 34.6 units.
+		// Each arrived data flag adds this share of the 450-unit bar width; with loadCount 11 that
+		// is about 40.9 units.
 		step = 450f/loadCount;
 		loginManager = GlobalGOScript.instance.playerManager.loginManager;
 		// A right offset of -450 pulls the right edge back by the full width, so the bar starts

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SocialPlatforms.Impl;
 
 /// <summary>
 /// shows the costs, training time, name and city count of a unit. when the player clicks it opens the unit details window.
@@ -78,7 +77,7 @@ public class TrainingIconManager:MonoBehaviour{
 					case "Archer_Rider":
 							this.unitCount.text = GlobalGOScript.instance.gameManager.cityManager.unitsManager.cityUnits.archer_rider_count.ToString ();
 							break;
-					case "Holly_man":
+					case "Holly_Man":
 							this.unitCount.text = GlobalGOScript.instance.gameManager.cityManager.unitsManager.cityUnits.holly_man_count.ToString ();
 							break;
 					case "Wagon":

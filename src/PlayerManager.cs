@@ -1,0 +1,4 @@
+public class PlayerManager {
+
+	public LoginManager loginManager = new LoginManager ();
+}

@@ -1,0 +1,4 @@
+public class UnitsManager {
+
+	public UnitsModel cityUnits;
+}
