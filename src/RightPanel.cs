@@ -23,8 +23,7 @@ public class RightPanel : MonoBehaviour {
 			return;
 		}
 		CityManager cityManager = GlobalGOScript.instance.gameManager.cityManager;
-		Sprite citySprite = Resources.Load<Sprite>("UI/CityIcon/"+cityManager.currentCity.image_name);
-		cityIcon.sprite = citySprite;
+		cityIcon.sprite = Resources.Load<Sprite>("UI/CityIcon/"+cityManager.currentCity.image_name);
 		cityCoords.text = cityManager.currentCity.posX.ToString()+","+ cityManager.currentCity.posY.ToString();
 		// Excludes the current city, so owning one city shows "+0".
 		citiesCount.text = "+" + (cityManager.myCities.Count-1).ToString();
